@@ -28,7 +28,7 @@ namespace System.ComponentModel.Composition.Hosting
             select new { t = t, a = a }; 
 
             var atts2 = from a in atts
-                        group a.t by ((ExportAttribute)a.a).ContractType into g
+                        group a.t by ((ExportAttribute)a.a).ContractType ?? a.t into g
                         select g;
                        
 

@@ -38,6 +38,33 @@ namespace System.ComponentModel.Composition.Hosting
             }
         }
 
+        private IEnumerable<Type> GetExportedTypes(Type contractType)
+        {
+            if (_catalog == null) return new List<Type>();
+
+            return from part in _catalog.Parts
+                   where part.ExportDefinitions.ContainsKey(contractType)
+                   from t in part.ExportDefinitions[contractType]
+                   select t;
+        }
+
+        private void ComposeImport(PropertyInfo p, object target, ImportAttribute att)
+        {
+            var rtype = GetExportedTypes(att.ContractType ?? p.PropertyType).FirstOrDefault();
+
+            if (rtype != null) p.SetValue(target, Activator.CreateInstance(rtype), null);
+        }
+
+        private void ComposeImportMany(PropertyInfo p, object target, ImportManyAttribute att)
+        {
+            var itemtype = p.PropertyType.GetElementType();
+            var rtypes = GetExportedTypes(att.ContractType ?? itemtype);
+
+            GetType().GetMethod("CreateItemsArray", BindingFlags.NonPublic | BindingFlags.Instance)
+                .MakeGenericMethod(itemtype)
+                .Invoke(this, new object[] { p, target, rtypes });
+        }
+
 
         private void CreateItemsArray<T>(PropertyInfo p, object target, IEnumerable<Type> rtypes) where T : class
         {
