@@ -21,18 +21,15 @@ namespace System.ComponentModel.Composition.Hosting
         {
             _parts.Add(_part);
 
-            var ts = assembly.GetTypes();
-            
-            var atts = from t in ts
+            var exports = from t in assembly.GetTypes()
             from a in t.GetCustomAttributes(typeof(ExportAttribute), false)
             select new { t = t, a = a }; 
 
-            var atts2 = from a in atts
-                        group a.t by ((ExportAttribute)a.a).ContractType ?? a.t into g
-                        select g;
+            var contracts = from e in exports
+                        group e.t by ((ExportAttribute)e.a).ContractType ?? e.t;
                        
 
-            foreach(var g in atts2)
+            foreach(var g in contracts)
             {
                 foreach(var t in g)
                 {
