@@ -20,8 +20,7 @@ namespace System.ComponentModel.Composition.Hosting
         
         public void ComposeParts(object objecttocompose)
         {
-            var objtype = objecttocompose.GetType();
-            var props = objtype.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+            var props = objecttocompose.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
 
             foreach(var p in props)
             {
@@ -60,7 +59,7 @@ namespace System.ComponentModel.Composition.Hosting
             var itemtype = p.PropertyType.GetElementType();
             var rtypes = GetExportedTypes(att.ContractType ?? itemtype);
 
-            GetType().GetMethod("CreateItemsArray", BindingFlags.NonPublic | BindingFlags.Instance)
+            GetType().GetMethod(nameof(CreateItemsArray), BindingFlags.NonPublic | BindingFlags.Instance)
                 .MakeGenericMethod(itemtype)
                 .Invoke(this, new object[] { p, target, rtypes });
         }
